@@ -1,0 +1,82 @@
+// Stand-in for the host's settings store (its plug-in library is not here). The settings XML:
+// <Plugin IsSearch="true" BgImage="file.png">, then <State Key="..." Value="..."/> for each value
+// and <Mask Name="..." Width="..." Height="...">cells in base64</Mask> for each mask.
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace PluginInterface
+{
+    /// <summary>
+    /// A mask as plain data: Width x Height cells, row by row, nonzero where a cell is masked.
+    /// </summary>
+    public struct MaskStruct
+    {
+        public int Width;
+        public int Height;
+        public byte[] Cells;
+    }
+
+    public class PluginXml
+    {
+        private readonly XElement root;
+
+        public PluginXml(string sInit)
+        {
+            root = (sInit.Length == 0) ? new XElement("Plugin") : XElement.Parse(sInit);
+        }
+
+        public bool IsSearch
+        {
+            get { return (bool?)root.Attribute("IsSearch") ?? false; }
+        }
+
+        public Image GetBgImage()
+        {
+            string file = (string)root.Attribute("BgImage");
+            return (file == null) ? null : Image.FromFile(file);
+        }
+
+        public string GetStateDefault(string key, string defaultValue)
+        {
+            XElement state = root.Elements("State").FirstOrDefault(e => (string)e.Attribute("Key") == key);
+            return (state == null) ? defaultValue : (string)state.Attribute("Value");
+        }
+
+        public void SetState(string key, string value)
+        {
+            root.Elements("State").Where(e => (string)e.Attribute("Key") == key).Remove();
+            root.Add(new XElement("State", new XAttribute("Key", key), new XAttribute("Value", value)));
+        }
+
+        public void ClearState()
+        {
+            root.Elements().Remove();
+        }
+
+        public string GetState()
+        {
+            return root.ToString();
+        }
+
+        public void GetRuleMask(out MaskStruct mask)
+        {
+            XElement stored = root.Elements("Mask").FirstOrDefault(e => (string)e.Attribute("Name") == "Rule");
+            mask = new MaskStruct { Cells = new byte[0] };
+            if (stored != null)
+            {
+                mask.Width = (int)stored.Attribute("Width");
+                mask.Height = (int)stored.Attribute("Height");
+                mask.Cells = Convert.FromBase64String(stored.Value);
+            }
+        }
+
+        public void SetMask(string name, ref MaskStruct mask)
+        {
+            root.Elements("Mask").Where(e => (string)e.Attribute("Name") == name).Remove();
+            root.Add(new XElement("Mask", new XAttribute("Name", name), new XAttribute("Width", mask.Width),
+                new XAttribute("Height", mask.Height), Convert.ToBase64String(mask.Cells)));
+        }
+    }
+}

@@ -2,6 +2,7 @@
 // <Plugin IsSearch="true" BgImage="file.png">, then <State Key="..." Value="..."/> for each value
 // and <Mask Name="..." Width="..." Height="...">cells in base64</Mask> for each mask.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
@@ -40,13 +41,13 @@ namespace PluginInterface
 
         public string GetStateDefault(string key, string defaultValue)
         {
-            XElement state = root.Elements("State").FirstOrDefault(e => (string)e.Attribute("Key") == key);
+            XElement state = Stored("State", "Key", key).FirstOrDefault();
             return (state == null) ? defaultValue : (string)state.Attribute("Value");
         }
 
         public void SetState(string key, string value)
         {
-            root.Elements("State").Where(e => (string)e.Attribute("Key") == key).Remove();
+            Stored("State", "Key", key).Remove();
             root.Add(new XElement("State", new XAttribute("Key", key), new XAttribute("Value", value)));
         }
 
@@ -62,7 +63,7 @@ namespace PluginInterface
 
         public void GetRuleMask(out MaskStruct mask)
         {
-            XElement stored = root.Elements("Mask").FirstOrDefault(e => (string)e.Attribute("Name") == "Rule");
+            XElement stored = Stored("Mask", "Name", "Rule").FirstOrDefault();
             mask = new MaskStruct { Cells = new byte[0] };
             if (stored != null)
             {
@@ -74,9 +75,14 @@ namespace PluginInterface
 
         public void SetMask(string name, ref MaskStruct mask)
         {
-            root.Elements("Mask").Where(e => (string)e.Attribute("Name") == name).Remove();
+            Stored("Mask", "Name", name).Remove();
             root.Add(new XElement("Mask", new XAttribute("Name", name), new XAttribute("Width", mask.Width),
                 new XAttribute("Height", mask.Height), Convert.ToBase64String(mask.Cells)));
+        }
+
+        private IEnumerable<XElement> Stored(string element, string attribute, string value)
+        {
+            return root.Elements(element).Where(e => (string)e.Attribute(attribute) == value);
         }
     }
 }
